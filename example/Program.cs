@@ -90,7 +90,7 @@ public class Engine
     {
         Scene = scene;
         SceneManager.requested = null;
-        var holder = new GameObject(scene);
+        var holder = new GameObject();
         holder.AddComponent(typeof(AudioSource));
         Script = (MonoBehaviour)holder.AddComponent(scenes[scene]);
         foreach (var field in Fields)
@@ -101,14 +101,14 @@ public class Engine
             }
             else if (field.FieldType == typeof(GameObject))
             {
-                var shown = new GameObject(field.Name);
+                var shown = new GameObject();
                 shown.AddComponent(typeof(Image));
                 shown.SetActive(!hiddenAtFirst.IsMatch(field.Name));
                 field.SetValue(Script, shown);
             }
             else if (typeof(Component).IsAssignableFrom(field.FieldType))
             {
-                field.SetValue(Script, new GameObject(field.Name).AddComponent(field.FieldType));
+                field.SetValue(Script, new GameObject().AddComponent(field.FieldType));
             }
         }
         Call("Start");

@@ -24,13 +24,7 @@ namespace UnityEngine
     {
         private readonly List<Component> components = new List<Component>();
 
-        public string name;
         public bool activeSelf = true;
-
-        public GameObject(string name)
-        {
-            this.name = name;
-        }
 
         public GameObject gameObject => this;
 
