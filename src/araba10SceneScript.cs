@@ -293,7 +293,7 @@ public class araba10SceneScript : MonoBehaviour
             }
         }
         // 500 is five pairs × 100, the full score for this board. The timer and both score labels
-        // stop updating once that score is reached or time runs out.
+        // stop updating once that score is reached or time runs out, the labels at the final score.
         if (zaman > 0 && puan!=500)
         {
             zaman -= Time.deltaTime;
@@ -306,6 +306,7 @@ public class araba10SceneScript : MonoBehaviour
         if (puan==500)
         {
             oyunBittiMenuImg.gameObject.SetActive(true);
+            puanText.text = "" + puan;
             puanText2.text = "" + puan;
         }
 

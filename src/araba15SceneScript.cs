@@ -469,7 +469,7 @@ public class araba15SceneScript : MonoBehaviour
             }
         }
         // 900 is nine pairs × 100, the full score for this board. Once it is reached or time runs
-        // out, the countdown stops and the labels freeze.
+        // out, the countdown stops and the labels freeze at the final score.
         if (zaman > 0 && puan != 900)
         {
             zaman -= Time.deltaTime;
@@ -485,6 +485,7 @@ public class araba15SceneScript : MonoBehaviour
         if (puan == 900)
         {
             oyunBittiMenuImg.gameObject.SetActive(true);
+            puanText.text = "" + puan;
             puanText2.text = "" + puan;
         }
 

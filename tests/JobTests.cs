@@ -190,6 +190,7 @@ public class JobTests
         var full = Pairs(scene).Length * 100;
         Assert.Equal(full, Get(engine, "puan"));
         Assert.True(Get(engine, "oyunBittiMenuImg").activeSelf);
+        Assert.Equal("" + full, Get(engine, "puanText").text);
         Assert.Equal("" + full, Get(engine, "puanText2").text);
         float zaman = Get(engine, "zaman");
         Run(engine, "wait 1");
