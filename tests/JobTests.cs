@@ -41,7 +41,7 @@ public class JobTests
     private static string Card(int n) => "araba10kart" + n + "sc";
 
     [Fact]
-    public void M1_PlayShowsTheCountPanel()
+    public void PlayShowsTheCountPanel()
     {
         var engine = new Engine();
         var menu = (AnaMenuScript)engine.Script;
@@ -52,7 +52,7 @@ public class JobTests
     }
 
     [Fact]
-    public void M2_HowToPlayResetsTheChoiceSoANewCountCanBePicked()
+    public void HowToPlayResetsTheChoiceSoANewCountCanBePicked()
     {
         var engine = new Engine();
         var menu = (AnaMenuScript)engine.Script;
@@ -70,7 +70,7 @@ public class JobTests
     [InlineData("button15", "bool15", "tik1")]
     [InlineData("button20", "bool20", "tik2")]
     [InlineData("button25", "bool25", "tik3")]
-    public void M3_PickingACountLocksTheCountButtons(string handler, string flag, string tick)
+    public void PickingACountLocksTheCountButtons(string handler, string flag, string tick)
     {
         var engine = new Engine();
         var menu = (AnaMenuScript)engine.Script;
@@ -88,7 +88,7 @@ public class JobTests
     [InlineData("button15", "10araba")]
     [InlineData("button20", "15araba")]
     [InlineData("button25", "menu")]
-    public void M4_TheCarCategoryLoadsTheRoundOfTheCount(string count, string scene)
+    public void TheCarCategoryLoadsTheRoundOfTheCount(string count, string scene)
     {
         var engine = new Engine();
         var menu = (AnaMenuScript)engine.Script;
@@ -104,7 +104,7 @@ public class JobTests
     [Theory]
     [InlineData("buttonsilahScript", "boolsilah", "tik5")]
     [InlineData("buttonoyunScript", "booloyun", "tik6")]
-    public void M5_TheOtherCategoriesLockAndTickButLoadNothing(string handler, string flag, string tick)
+    public void TheOtherCategoriesLockAndTickButLoadNothing(string handler, string flag, string tick)
     {
         var engine = new Engine();
         var menu = (AnaMenuScript)engine.Script;
@@ -117,7 +117,7 @@ public class JobTests
     }
 
     [Fact]
-    public void M6_QuitEndsTheProgram()
+    public void QuitEndsTheProgram()
     {
         var engine = new Engine();
         Assert.StartsWith("sound: ButontikSes", Run(engine, "cikis"));
@@ -129,7 +129,7 @@ public class JobTests
     /// or in the board clearing below.
     /// </summary>
     [Theory, MemberData(nameof(Rounds))]
-    public void R1_AFlipFadesTheCoverAndItsPartnerScores(string scene)
+    public void AFlipFadesTheCoverAndItsPartnerScores(string scene)
     {
         var engine = Round(scene);
         var puan = 0;
@@ -152,7 +152,7 @@ public class JobTests
     }
 
     [Theory, MemberData(nameof(Rounds))]
-    public void R1_AnUnmatchedPairOrTheSameCardTwiceScoresNothingAndIsCoveredAgain(string scene)
+    public void AnUnmatchedPairOrTheSameCardTwiceScoresNothingAndIsCoveredAgain(string scene)
     {
         var engine = Round(scene);
         var last = Pairs(scene).Length * 2;
@@ -168,7 +168,7 @@ public class JobTests
     }
 
     [Theory, MemberData(nameof(Rounds))]
-    public void R2_TheTimerShowsWholeSecondsAndTheScoreShowsTwice(string scene)
+    public void TheTimerShowsWholeSecondsAndTheScoreShowsTwice(string scene)
     {
         var engine = Round(scene);
         Run(engine, "wait 0.5");
@@ -180,7 +180,7 @@ public class JobTests
     }
 
     [Theory, MemberData(nameof(Rounds))]
-    public void R3_ClearingTheBoardEndsTheRoundAtTheFullScoreAndStopsTheTimer(string scene)
+    public void ClearingTheBoardEndsTheRoundAtTheFullScoreAndStopsTheTimer(string scene)
     {
         var engine = Round(scene);
         foreach (var pair in Pairs(scene))
@@ -201,7 +201,7 @@ public class JobTests
     [Theory]
     [InlineData("10araba", "tekrarOyna10Araba")]
     [InlineData("15araba", "tekrarOyna15Araba")]
-    public void R3_R4_TimeUpCoversTheCardsAndPlayAgainRestartsTheRound(string scene, string handler)
+    public void TimeUpCoversTheCardsAndPlayAgainRestartsTheRound(string scene, string handler)
     {
         var engine = Round(scene);
         Assert.Contains("refused: " + handler + ": oyunBittiMenuImg is hidden", Run(engine, handler));
@@ -220,7 +220,7 @@ public class JobTests
     }
 
     [Theory, MemberData(nameof(Rounds))]
-    public void R5_BackToMenuFromTheGameOverPanel(string scene)
+    public void BackToMenuFromTheGameOverPanel(string scene)
     {
         var engine = Round(scene);
         Run(engine, "wait 61");
